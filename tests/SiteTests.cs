@@ -89,6 +89,7 @@ namespace C1GridView_overview.Tests {
         [InlineData("/About.aspx", "/About.aspx")]
         [InlineData("~/About.aspx", "/About.aspx")]
         [InlineData("//another.host/", "/")]
+        [InlineData("~//another.host/", "/")]
         [InlineData("http://another.host/", "/")]
         public void RegisterContinuesOnlyToALocalReturnUrl(string returnUrl, string landing) {
             Assert.Equal(landing, Register(name, returnUrl).Url.AbsolutePath);

@@ -21,8 +21,8 @@ namespace C1GridView_overview.Account {
         }
 
         /// <summary>
-        /// Only root-relative paths and paths starting with "~/" count as local, so registration
-        /// never continues to another site. Null or empty input returns false.
+        /// Only root-relative paths, and paths starting with "~/" whose rest is one, count as local,
+        /// so registration never continues to another site. Null or empty input returns false.
         /// </summary>
         private static bool IsLocalUrl(string url) {
             if (String.IsNullOrEmpty(url)) {
@@ -33,7 +33,7 @@ namespace C1GridView_overview.Account {
                 // browsers treat as another host; a lone "/" is the site root.
                 return url.Length == 1 || (url[1] != '/' && url[1] != '\\');
             }
-            return url.Length > 1 && url[0] == '~' && url[1] == '/';
+            return url.Length > 1 && url[0] == '~' && url[1] == '/' && IsLocalUrl(url.Substring(1));
         }
         
         /// <summary>
